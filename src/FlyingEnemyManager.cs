@@ -1,0 +1,59 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FlyingEnemyManager : MonoBehaviour
+{
+    SpawnerFlyingEnemy[] spawnCoin;
+
+    Player2D player;
+    private float gapDist;
+    Transform tf;
+    void Start()
+    {
+        // Stdist GameObject by Name
+        GameObject gp = GameObject.Find("Player");
+        if (gp)
+        {
+            // Get Component
+            player = gp.GetComponent<Player2D>();
+        }
+
+        spawnCoin = GetComponentsInChildren<SpawnerFlyingEnemy>();
+    }
+
+    void SpawnActor()
+    {
+        // Always uses the first child spawner, so at least one is required.
+        spawnCoin[0].SpawnActor(0);
+    }
+
+    void Update()
+    {
+        float v = 0;
+        if (player) v = player.speed;
+        // Only the player's scroll counts. If there is no player or the player's speed is 0, no
+        // spawns follow the first one, which happens on the first frame.
+        float delta = v * Time.deltaTime * 4;
+
+        gapDist -= delta;
+
+        if (gapDist < 0)
+        {
+            // Mixed int and float arguments select the float overload, so the gap is any value
+            // from 15 to 27 units.
+            gapDist = UnityEngine.Random.Range(15, 27.0f);
+            SpawnActor();
+        }
+
+    }
+
+    IEnumerator DelaySpawner(float dTime)
+    {
+        yield return new WaitForSeconds(dTime);
+
+        SpawnActor();
+        StartCoroutine(DelaySpawner(UnityEngine.Random.Range(10, 21.0f)));
+    }
+}
