@@ -28,7 +28,7 @@ public class CoinEffect : MonoBehaviour {
             return;
         }
        
-        tweenCoin =(float)coin *5;
+        tweenCoin =(float)coin;
         coin = val;
 
         if(isTween)

@@ -1,0 +1,14 @@
+public enum GameState
+{
+    HomeScene,
+    GetReady,
+    MainScene,
+    Paused,
+    GameOver,
+    WaitForPopup,
+    SpinGameScene,
+    OptionPopup,
+    ShopPopup,
+    VideoAdsPopup,
+    ExitPopup
+}
