@@ -31,6 +31,8 @@ public static class Program
         {
             return;
         }
+        // Input reaches the scripts after the Starts still due, as in the engine's next frame.
+        Engine.StartPending();
         if (words[0] == "wait" && words.Length == 2)
         {
             Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));

@@ -1,6 +1,6 @@
 // Stand-in for the ad services (Constant and AdmobBannerController): no ads are shown; each call
 // writes a line naming itself, exit quits through Application.Quit, and openVideo reports the
-// video as watched through videoRewarded.
+// video as watched through videoRewarded at the end of the frame.
 using System;
 using UnityEngine;
 using UnityEngine.Events;
@@ -22,10 +22,19 @@ public class Constant
 
     public void clickYS() { Console.WriteLine("[ad] clickYS"); }
 
+    bool videoPlaying;
+
+    /// <summary>The video plays to its end within the frame; taps while it plays open no other.</summary>
     public void openVideo()
     {
         Console.WriteLine("[ad] openVideo");
-        videoRewarded.Invoke();
+        if (videoPlaying) return;
+        videoPlaying = true;
+        Engine.endOfFrame += () =>
+        {
+            videoPlaying = false;
+            videoRewarded.Invoke();
+        };
     }
 }
 

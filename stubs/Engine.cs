@@ -16,6 +16,7 @@ namespace UnityEngine
         internal static double clock;
         internal static int frame;
         internal static bool building;
+        internal static Action endOfFrame;
         static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         internal static string sceneName, pendingScene;
 
@@ -55,6 +56,29 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime * Time.timeScale;
             clock += Time.deltaTime;
+            StartPending();
+            foreach (Behaviour b in Live())
+                if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, FindMethod(b.GetType(), "Update"), null);
+            foreach (MonoBehaviour b in Live().OfType<MonoBehaviour>())
+                if (b.gameObject.activeInHierarchy) b.Tick(false);
+            DOTween.Step(Time.deltaTime);
+            foreach (MonoBehaviour b in Live().OfType<MonoBehaviour>())
+                if (b.gameObject.activeInHierarchy) b.Tick(true);
+            Action late = endOfFrame;
+            endOfFrame = null;
+            late?.Invoke();
+            foreach (var d in doomed.ToArray())
+            {
+                if (clock < d.at) continue;
+                doomed.Remove(d);
+                Kill(d.obj);
+            }
+            if (pendingScene != null) Load(pendingScene);
+        }
+
+        /// <summary>Start for each enabled script not yet started; the host calls it before input too.</summary>
+        public static void StartPending()
+        {
             for (bool more = true; more;)
             {
                 more = false;
@@ -64,20 +88,6 @@ namespace UnityEngine
                     Call(b, FindMethod(b.GetType(), "Start"), null);
                 }
             }
-            foreach (Behaviour b in Live())
-                if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, FindMethod(b.GetType(), "Update"), null);
-            foreach (MonoBehaviour b in Live().OfType<MonoBehaviour>())
-                if (b.gameObject.activeInHierarchy) b.Tick(false);
-            DOTween.Step(Time.deltaTime);
-            foreach (MonoBehaviour b in Live().OfType<MonoBehaviour>())
-                if (b.gameObject.activeInHierarchy) b.Tick(true);
-            foreach (var d in doomed.ToArray())
-            {
-                if (clock < d.at) continue;
-                doomed.Remove(d);
-                Kill(d.obj);
-            }
-            if (pendingScene != null) Load(pendingScene);
         }
 
         static Behaviour[] Live()
