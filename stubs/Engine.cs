@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 1f / 60;
+        const float FrameTime = 1f / 60;
         internal static List<GameObject> roots = new List<GameObject>();
         internal static List<(Object obj, double at)> doomed = new List<(Object, double)>();
         internal static double clock;
@@ -163,8 +163,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-
-        public GameObject[] GetRootGameObjects() { return Engine.roots.ToArray(); }
     }
 
     public static class SceneManager

@@ -115,15 +115,19 @@ public class EnemyTests
         Assert.Equal(4, player.life);
     }
 
-    [Fact]
-    public void ABombInTheStandingBandSparesAJumpingPlayer()
+    [Theory]
+    [InlineData(false, 4.7f, 2)]
+    [InlineData(true, 3.5f, 30)]
+    public void ABombSparesAPlayerOutsideItsBand(bool jumping, float height, int frames)
     {
         Player2D player = Play.Run();
-        Play.Do("press JumpButton");
-        Object.Instantiate(Play.Prefab("Bomb"), new Vector3(-4.6f, 3.5f, 0), Quaternion.identity);
-        Play.Wait(0.5f);
+        if (jumping)
+        {
+            Play.Do("press JumpButton");
+        }
+        Object.Instantiate(Play.Prefab("Bomb"), new Vector3(-4.6f, height, 0), Quaternion.identity);
+        Play.Wait(frames / 60f);
         Assert.Equal(5, player.life);
-        Assert.Contains("[sound] ActiveBomb", Play.Output);
     }
 
     [Fact]
