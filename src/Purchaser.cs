@@ -57,7 +57,9 @@ public class Purchaser : MonoBehaviour, IStoreListener
         foreach (string id in new[] { PRODUCT_1000_COINS, PRODUCT_2500_COINS, PRODUCT_6500_COINS, PRODUCT_30000_COINS, PRODUCT_100000_COINS,
             PRODUCT_1400_COINS_Event, PRODUCT_3500_COINS_Event, PRODUCT_9800_COINS_Event, PRODUCT_20000_COINS_Event, PRODUCT_48000_COINS_Event,
             PRODUCT_160000_COINS_Event, PRODUCT_1_COINS_Sale, PRODUCT_2_COINS_Sale, PRODUCT_3_COINS_Sale })
+        {
             builder.AddProduct(id, ProductType.Consumable);
+        }
         UnityPurchasing.Initialize(this, builder);
     }
 
