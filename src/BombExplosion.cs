@@ -24,7 +24,9 @@ public class BombExplosion : MonoBehaviour {
 
     public void HideBomb()
     {
-        BombAnimator.SetBool("Start", false);
+		if (BombAnimator != null) {
+			BombAnimator.ResetTrigger("Start");
+		}
 		GameObject.Find("PlayerStart").GetComponent<SpriteRenderer>().enabled = false;
     }
 

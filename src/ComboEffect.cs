@@ -22,12 +22,12 @@ public class ComboEffect : MonoBehaviour {
     }
     public void SetCombo(int val)
     {
+        DOTween.Complete(comboTweenId);
         comboTr.localScale = Vector3.one * 0.1f;
         comboLabel.text = val + " 连击";
         comboLabel.enabled = true;
 
-        DOTween.Complete(comboTweenId);
-        Sequence sq = DOTween.Sequence().OnComplete(OnDoneCombo);
+        Sequence sq = DOTween.Sequence().SetId(comboTweenId).OnComplete(OnDoneCombo);
         sq.Append(comboTr.DOScale(Vector3.one * 1.2f, 0.1f)
             .SetEase(Ease.InOutQuad)
             .SetId(comboTweenId));

@@ -29,6 +29,8 @@ public class FlyingEnemyBomb : MonoBehaviour
         if (BombEffectPrefabGround && player)
         {
             Instantiate(BombEffectPrefabGround, this.transform.position, Quaternion.identity);
+            // Destroying the bomb once it bursts on the ground means one effect a bomb.
+            Destroy(this.gameObject);
         }
                
     }

@@ -37,18 +37,21 @@ public class LifeEffect : MonoBehaviour
         var heart = life - val;
         if (heart > 0)
         {
-            // Animates only the heart at index val, so dropping from 5 to 3 pops heart 3 and
-            // leaves heart 4 as it was.
-            var sprite = heartSprites[val];
-            var trans = sprite.transform;
-            trans.localScale = Vector3.one;
+            // Animates each heart from index val up to the old life, so dropping from 5 to 3
+            // pops hearts 3 and 4.
+            for (var i = val; i < life; i++)
+            {
+                var sprite = heartSprites[i];
+                var trans = sprite.transform;
+                trans.localScale = Vector3.one;
 
-            var s = DOTween.Sequence();
-            // The heart swells to 1.2x, settles back, then shrinks to zero over 0.5 s in total.
-            s.Append(trans.DOScale(Vector3.one * 1.2f, 0.1f).SetEase(Ease.InOutQuad));
-            s.Append(trans.DOScale(Vector3.one * 1.0f, 0.2f).SetEase(Ease.InOutQuad));
-            s.Append(trans.DOScale(Vector3.zero, 0.2f).SetEase(Ease.InOutQuad));
-            s.Play();
+                var s = DOTween.Sequence();
+                // The heart swells to 1.2x, settles back, then shrinks to zero over 0.5 s in total.
+                s.Append(trans.DOScale(Vector3.one * 1.2f, 0.1f).SetEase(Ease.InOutQuad));
+                s.Append(trans.DOScale(Vector3.one * 1.0f, 0.2f).SetEase(Ease.InOutQuad));
+                s.Append(trans.DOScale(Vector3.zero, 0.2f).SetEase(Ease.InOutQuad));
+                s.Play();
+            }
         }
         life = val;
     }

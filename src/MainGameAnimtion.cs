@@ -35,8 +35,12 @@ public class MainGameAnimtion : MonoBehaviour
 
     public void HideMaingameAnimation()
     {
-        // Clears a bool parameter named "Running", while Show fires a trigger of that same name.
-        MaingameAnimator.SetBool("Running", false);
+        // Returns quietly when no Animator was assigned or found; else cancels Show's trigger.
+        if (MaingameAnimator == null)
+        {
+            return;
+        }
+        MaingameAnimator.ResetTrigger("Running");
 
     }
 

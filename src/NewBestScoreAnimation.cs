@@ -31,8 +31,12 @@ public class NewBestScoreAnimation : MonoBehaviour
 
     public void HideNewBestAnimation()
     {
-        // Clears a bool parameter named "Running", while Show fires a trigger of that same name.
-        StartAnimator.SetBool("Running", false);
+        // Returns quietly when no Animator was assigned or found; else cancels Show's trigger.
+        if (StartAnimator == null)
+        {
+            return;
+        }
+        StartAnimator.ResetTrigger("Running");
        
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Animator: it holds the clips the host gives it, plays one on
-// Play or on a trigger of the same name, and sends each clip event's message at its time.
+// Play or on a trigger of the same name (a trigger with no such clip stays set until reset), and
+// sends each clip event's message at its time.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,6 +36,8 @@ namespace UnityEngine
         /// <summary>The state last played or triggered.</summary>
         public string state;
         public Dictionary<string, float> parameters = new Dictionary<string, float>();
+        /// <summary>Triggers set that no clip of their name has taken yet.</summary>
+        public HashSet<string> triggers = new HashSet<string>();
         AnimationClip playing;
         float clipTime;
         int nextEvent, plays;
@@ -43,6 +46,7 @@ namespace UnityEngine
         {
             var a = (Animator)base.Clone();
             a.parameters = new Dictionary<string, float>();
+            a.triggers = new HashSet<string>();
             a.playing = null;
             a.state = null;
             return a;
@@ -74,8 +78,14 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             if (clips.Exists(c => c.name == name)) Play(name);
-            else state = name;
+            else
+            {
+                state = name;
+                triggers.Add(name);
+            }
         }
+
+        public void ResetTrigger(string name) { triggers.Remove(name); }
 
         public void SetBool(string name, bool value) { parameters[name] = value ? 1 : 0; }
 

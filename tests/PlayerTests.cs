@@ -78,7 +78,9 @@ public class PlayerTests
         Text combo = Play.Get<Text>("Combo/Label");
         Assert.Equal("2 连击", combo.text);
         Assert.True(combo.enabled);
-        Play.Wait(1.2f);
+        Play.Wait(0.8f);
+        Assert.True(combo.enabled);
+        Play.Wait(0.2f);
         Assert.False(combo.enabled);
     }
 
@@ -132,8 +134,11 @@ public class PlayerTests
         Assert.True(Play.Get<SpriteRenderer>("PlayerStart").enabled);
         Assert.Equal("Start", Play.Get<Animator>("BombExplosion").state);
 
+        Assert.Contains("Running", Play.Get<Animator>("MainGameAnimtion").triggers);
         Play.Do("MainGameAnimtion HideMaingameAnimation");
-        Assert.Equal(0, Play.Get<Animator>("MainGameAnimtion").parameters["Running"]);
+        Assert.Empty(Play.Get<Animator>("MainGameAnimtion").triggers);
+        Play.Get<MainGameAnimtion>("MainGameAnimtion").MaingameAnimator = null;
+        Play.Do("MainGameAnimtion HideMaingameAnimation");
         float z = Play.Find("Led").transform.eulerAngles.z;
         Play.Wait(0.1f);
         Assert.NotEqual(z, Play.Find("Led").transform.eulerAngles.z);
