@@ -25,7 +25,7 @@ public class EnemeGround : MonoBehaviour
         speed = UnityEngine.Random.Range(4.5f, 6.5f);
         tf = transform;
 
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {
@@ -95,11 +95,11 @@ public class EnemeGround : MonoBehaviour
 
 
         if (this.player == null) return;
-        float xxx = this.transform.position.x - this.player.transform.position.x;
+        float ahead = this.transform.position.x - this.player.transform.position.x;
 
         // Hit window is the enemy being 0 to 0.15 units ahead of the player. CanDie allows one hit
         // per window.
-        if (player  && xxx>0.0f && xxx<0.15f)
+        if (player  && ahead>0.0f && ahead<0.15f)
         {
             if (Player2D.isJump == false && CanDie==false)
             {

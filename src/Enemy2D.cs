@@ -38,7 +38,7 @@ public class Enemy2D : MonoBehaviour
         tf = transform;
         animator = GetComponent<Animator>();
 
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {
@@ -65,9 +65,9 @@ public class Enemy2D : MonoBehaviour
         Run();
     }
 
-    void GotoState(string some)
+    void GotoState(string state)
     {
-        animator.Play(some);
+        animator.Play(state);
     }
 
     /// <summary>
@@ -237,13 +237,13 @@ public class Enemy2D : MonoBehaviour
         }
 
         if (this.player == null) return;
-        float xxx = this.transform.position.x - this.player.transform.position.x;
+        float ahead = this.transform.position.x - this.player.transform.position.x;
 
         if (coolTime > 0) coolTime -= Time.deltaTime;
 
         // The enemy attacks when it is 1 to 2 units ahead of the player. coolTime starts at -1, so
         // the first attack is immediate; later attacks come at least 1s apart.
-        if (player && xxx>1.0f && xxx<2.00f && coolTime <0)
+        if (player && ahead>1.0f && ahead<2.00f && coolTime <0)
         {
             coolTime = 1.0f;
             Attack();

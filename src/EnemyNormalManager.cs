@@ -13,7 +13,7 @@ public class EnemyNormalManager : MonoBehaviour
     int seq = 0;
     void Start()
     {
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {

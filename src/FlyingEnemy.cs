@@ -9,11 +9,11 @@ public class FlyingEnemy : MonoBehaviour
     
     Transform left, right, moveto;
 
-    Animator amin;
+    Animator animator;
 
     public GameObject bomb;
 
-    GameObject getagain;
+    GameObject droppedBomb;
 
     Player2D player;
     public float speed;
@@ -26,7 +26,7 @@ public class FlyingEnemy : MonoBehaviour
 
         tf = transform;
 
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {
@@ -34,7 +34,7 @@ public class FlyingEnemy : MonoBehaviour
             player = gp.GetComponent<Player2D>();
         }
 
-        amin = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         StartCoroutine(DelayBomb());
 
     }
@@ -50,11 +50,11 @@ public class FlyingEnemy : MonoBehaviour
         {
             SoundController.Sound.DropBomb();
             yield return new WaitForSeconds(UnityEngine.Random.Range(0f, 1.2f));
-            amin.SetBool("WithBomb", true);
+            animator.SetBool("WithBomb", true);
             yield return new WaitForSeconds(1.2f);
-            amin.SetBool("WithBomb", false);
-            getagain = Instantiate(bomb, this.transform.position, Quaternion.identity);
-            getagain.transform.position = transform.position;
+            animator.SetBool("WithBomb", false);
+            droppedBomb = Instantiate(bomb, this.transform.position, Quaternion.identity);
+            droppedBomb.transform.position = transform.position;
             StartCoroutine(DelayBomb());
         }
         else

@@ -15,7 +15,7 @@ public class FlyingEnemyBomb : MonoBehaviour
 
         tf = transform;
 
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {

@@ -5,14 +5,14 @@ using UnityEngine;
 
 public class FlyingEnemyManager : MonoBehaviour
 {
-    SpawnerFlyingEnemy[] spawnCoin;
+    SpawnerFlyingEnemy[] spawnList;
 
     Player2D player;
     private float gapDist;
     Transform tf;
     void Start()
     {
-        // Stdist GameObject by Name
+        // Find GameObject by Name
         GameObject gp = GameObject.Find("Player");
         if (gp)
         {
@@ -20,13 +20,13 @@ public class FlyingEnemyManager : MonoBehaviour
             player = gp.GetComponent<Player2D>();
         }
 
-        spawnCoin = GetComponentsInChildren<SpawnerFlyingEnemy>();
+        spawnList = GetComponentsInChildren<SpawnerFlyingEnemy>();
     }
 
     void SpawnActor()
     {
         // Always uses the first child spawner, so at least one is required.
-        spawnCoin[0].SpawnActor(0);
+        spawnList[0].SpawnActor(0);
     }
 
     void Update()
