@@ -28,7 +28,7 @@ public class CoinEffect : MonoBehaviour {
             return;
         }
        
-        tweenCoin =(float)coin;
+        tweenCoin = coin;
         coin = val;
 
         if(isTween)
@@ -37,7 +37,7 @@ public class CoinEffect : MonoBehaviour {
             DOTween.To(_ => {
                 tweenCoin = _;
                
-            },tweenCoin,(float)val,0.1f)
+            },tweenCoin,val,0.1f)
             .SetEase(Ease.Linear)
             .OnUpdate(UpdateTweenCoin)
             .SetId(CoinTweenId);

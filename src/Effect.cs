@@ -70,7 +70,7 @@ public class Effect : MonoBehaviour
         // Moves four times faster than the player's speed; at speed 2 and a 0.02 s frame that is
         // 0.16 units left per frame.
         var movementPerFrame = player.speed * Time.deltaTime * 4;
-        tf.position = tf.position + new Vector3(movementPerFrame * -1, 0);
+        tf.position = tf.position + new Vector3(-movementPerFrame, 0);
     }
 
     void Update()

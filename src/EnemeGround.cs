@@ -61,7 +61,7 @@ public class EnemeGround : MonoBehaviour
         // that is 2*0.064 + 5*0.016 = 0.208 units each frame.
         float delta = v * 0.064f + speed * 0.016f;
 
-        tf.position += new Vector3(1*-delta, 0, 0);
+        tf.position += new Vector3(-delta, 0, 0);
     }
 
     void Death()

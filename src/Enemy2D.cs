@@ -218,7 +218,7 @@ public class Enemy2D : MonoBehaviour
         // 0.016 = 0.144 units.
         float delta = v * Time.deltaTime * 4 + speed*Time.deltaTime;
 
-        tf.position += new Vector3(1*-delta, 0, 0);
+        tf.position += new Vector3(-delta, 0, 0);
     }
 
 

@@ -72,7 +72,7 @@ public class FlyingEnemy : MonoBehaviour
         float delta = v * Time.deltaTime * 4 + speed * Time.deltaTime;
         // Same scroll formula as Enemy2D. At player speed 2, speed 2.5 and deltaTime 0.016, the
         // step is 0.128 + 0.04 = 0.168 units.
-        tf.position += new Vector3(1* -delta, 0, 0);
+        tf.position += new Vector3(-delta, 0, 0);
     }
 
     void Update()

@@ -61,7 +61,7 @@ public class FlyingEnemyBomb : MonoBehaviour
         // Falls a fixed 0.256 units per frame, not scaled by Time.deltaTime.
         float delta = 0.256f;
 
-        tf.position += new Vector3(0, delta*-1, 0);
+        tf.position += new Vector3(0, -delta, 0);
     }
 
     void Update()

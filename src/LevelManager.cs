@@ -254,7 +254,7 @@ public class LevelManager : MonoBehaviour
         GoText.SetActive(true);
         yield return new WaitForSeconds(0.3f);
         GameObject.FindObjectOfType<MainGameAnimtion>().ShowMaingameAnimation();
-        ReadyScene.SetActive(false); ;
+        ReadyScene.SetActive(false);
         StartAnimation.SetActive(true);
         GameObject.FindObjectOfType<StartAnimation>().ShowStartAnimation();
         DailyRewardBtn.interactable = false;
