@@ -63,7 +63,7 @@ public class BoosterPopup : MonoBehaviour {
             SoundController.Sound.ClickBtn();
             DataManager.Instance.AddBullets(50);
             DataManager.Instance.AddBombs(10);
-            DataManager.Instance.RemoveCoins(940);
+            DataManager.Instance.RemoveCoins((int)CostBooster1);
           
 
         }
@@ -86,7 +86,7 @@ public class BoosterPopup : MonoBehaviour {
             SoundController.Sound.ClickBtn();
             DataManager.Instance.AddBullets(120);
             DataManager.Instance.AddBombs(25);
-            DataManager.Instance.RemoveCoins(2305);
+            DataManager.Instance.RemoveCoins((int)CostBooster2);
            
 
         }
@@ -107,7 +107,7 @@ public class BoosterPopup : MonoBehaviour {
             SoundController.Sound.ClickBtn();
             DataManager.Instance.AddBullets(330);
             DataManager.Instance.AddBombs(77);
-            DataManager.Instance.RemoveCoins(6700);
+            DataManager.Instance.RemoveCoins((int)CostBooster3);
            
         }
         else
@@ -127,7 +127,7 @@ public class BoosterPopup : MonoBehaviour {
             SoundController.Sound.ClickBtn();
             DataManager.Instance.AddBullets(1500);
             DataManager.Instance.AddBombs(330);
-            DataManager.Instance.RemoveCoins(29000);
+            DataManager.Instance.RemoveCoins((int)CostBooster4);
            
         }
         else
@@ -146,7 +146,7 @@ public class BoosterPopup : MonoBehaviour {
             SoundController.Sound.ClickBtn();
             DataManager.Instance.AddBullets(3000);
             DataManager.Instance.AddBombs(777);
-            DataManager.Instance.RemoveCoins(65000);
+            DataManager.Instance.RemoveCoins((int)CostBooster5);
           
         }
         else
