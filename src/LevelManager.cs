@@ -474,12 +474,6 @@ public class LevelManager : MonoBehaviour
 
     public void LoadReady()
     {
-        int i = UnityEngine.Random.Range(1, 4);
-
-        if (i == 2)
-        {
-        }
-
         SoundController.Sound.ClickBtn();
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         // Assigned after LoadScene is called; this works because the reload only takes effect at
